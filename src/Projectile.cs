@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class Projectile : MonoBehaviour
+{
+    public float Projectilespeed;
+    public float DestroyAfter;
+    void Update()
+    {
+        ProJectileMovement();
+    }
+    public void ProJectileMovement()
+    {
+        this.transform.Translate(Vector2.up * Projectilespeed * Time.deltaTime);
+        // Repeated calls only reschedule destruction; the object goes DestroyAfter seconds after
+        // the last call.
+        Destroy(this.gameObject, DestroyAfter);
+    }
+    private void OnTriggerEnter2D(Collider2D collider)
+    {
+        if (collider.transform.tag == "Enemy")
+        {
+            Destroy(this.gameObject);
+        }
+    }
+}
