@@ -11,8 +11,8 @@ public class Projectile : MonoBehaviour
     public void ProJectileMovement()
     {
         this.transform.Translate(Vector2.up * Projectilespeed * Time.deltaTime);
-        // Repeated calls only reschedule destruction; the object goes DestroyAfter seconds after
-        // the last call.
+        // Repeated calls never put off the first one; the object goes DestroyAfter seconds after
+        // the first call.
         Destroy(this.gameObject, DestroyAfter);
     }
     private void OnTriggerEnter2D(Collider2D collider)
