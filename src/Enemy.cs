@@ -35,6 +35,7 @@ public class Enemy : MonoBehaviour
     }
     void OnMouseDown()
     {
+        if (animator.GetBool("BOOM")) return;
         Vector3 hitEnemy = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
         FindObjectOfType<Player>().RotatetoMousePosition(hitEnemy);
         FindObjectOfType<Player>().AddScore();

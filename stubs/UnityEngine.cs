@@ -91,7 +91,7 @@ public class Animator : Component
 {
     Dictionary<string, bool> bools = new();
     public void SetBool(string name, bool value) => bools[name] = value;
-    public bool GetBool(string name) => bools[name];
+    public bool GetBool(string name) => bools.GetValueOrDefault(name);
 }
 
 public record struct Vector2(float x, float y)
@@ -155,8 +155,7 @@ public static class Engine
     {
         Time.time += Time.deltaTime;
         var all = objects.ToList();
-        foreach (var o in all.Where(o => !o.started)) Send(o, "Start");
-        all.ForEach(o => o.started = true);
+        foreach (var o in all.Where(o => !o.started)) { o.started = true; Send(o, "Start"); }
         all.ForEach(o => Send(o, "FixedUpdate"));
         // Overlapping circles, not both without a body, meet once until they part.
         var cs = Components().OfType<Collider2D>().ToList();

@@ -52,6 +52,7 @@ public class LevelTests
     public void Shooting()
     {
         var enemy = ShootAt();
+        Click(1.5f, -1.5f);
         InRange(int.Parse(Player().scoreText.text[6..]), 10, 19);
         Equal(new[] { "Projectile", "Bang" }, objects.Skip(6).Select(o => o.name));
         True(enemy.transform.GetComponent<Animator>().GetBool("BOOM"));
