@@ -36,8 +36,7 @@ public class Enemy : MonoBehaviour
     void OnMouseDown()
     {
         if (animator.GetBool("BOOM")) return;
-        Vector3 hitEnemy = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
-        FindObjectOfType<Player>().RotatetoMousePosition(hitEnemy);
+        FindObjectOfType<Player>().RotatetoMousePosition(transform.position);
         FindObjectOfType<Player>().AddScore();
         // Schedules destruction 0.25 s out so the BOOM animation set below can play first.
         OnDestroy();
@@ -51,7 +50,6 @@ public class Enemy : MonoBehaviour
     public  void GoToThePlayer()
     {
         Vector3 direction = player.position - transform.position;
-        float angle = Mathf.Atan2(direction.y, direction.x);
         direction.Normalize();
         movement = direction;
     }
