@@ -36,7 +36,7 @@ public class Enemy : MonoBehaviour
     void OnMouseDown()
     {
         if (animator.GetBool("BOOM")) return;
-        FindObjectOfType<Player>().RotatetoMousePosition(transform.position);
+        FindObjectOfType<Player>().RotateToMousePosition(transform.position);
         FindObjectOfType<Player>().AddScore();
         // Schedules destruction 0.25 s out so the BOOM animation set below can play first.
         OnDestroy();

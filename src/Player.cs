@@ -35,16 +35,16 @@ public class Player : MonoBehaviour
         scoreText.text = "Score " + myCurrentScore.ToString();
 
     }
-    public void RotatetoMousePosition(Vector3 xyz)
+    public void RotateToMousePosition(Vector3 xyz)
     {
         Vector3 difference = xyz - transform.position;
         float rotZ = Mathf.Atan2(difference.y, difference.x) * Mathf.Rad2Deg;
         // Offset corrects for the sprite's facing; a sprite pointing up needs -90.
         transform.rotation = Quaternion.Euler(0, 0, rotZ + offset);
-        LuncheTheProjectile();
+        LaunchTheProjectile();
 
     }
-    public void LuncheTheProjectile()
+    public void LaunchTheProjectile()
     {
         // Projectile and flash take the player's new rotation, so the shot travels toward the
         // clicked enemy.

@@ -6,9 +6,9 @@ public class Projectile : MonoBehaviour
     public float DestroyAfter;
     void Update()
     {
-        ProJectileMovement();
+        ProjectileMovement();
     }
-    public void ProJectileMovement()
+    public void ProjectileMovement()
     {
         this.transform.Translate(Vector2.up * Projectilespeed * Time.deltaTime);
         // Repeated calls never put off the first one; the object goes DestroyAfter seconds after
