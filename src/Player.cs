@@ -35,9 +35,9 @@ public class Player : MonoBehaviour
         scoreText.text = "Score " + myCurrentScore.ToString();
 
     }
-    public void RotateToMousePosition(Vector3 xyz)
+    public void RotateToMousePosition(Vector3 target)
     {
-        Vector3 difference = xyz - transform.position;
+        Vector3 difference = target - transform.position;
         float rotZ = Mathf.Atan2(difference.y, difference.x) * Mathf.Rad2Deg;
         // Offset corrects for the sprite's facing; a sprite pointing up needs -90.
         transform.rotation = Quaternion.Euler(0, 0, rotZ + offset);
